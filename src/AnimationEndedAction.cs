@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Unity;
 using UnityEngine.EventSystems;
 public class AnimationEndedAction : MonoBehaviour
 {

@@ -89,6 +89,7 @@ public class Croc_Animator : MonoBehaviour
 		GuiManager.instance.monstersKilled++;
 		GuiManager.instance.SaveScore();
 		GuiManager.instance.level6Kills.text=string.Empty+GuiManager.instance.monstersKilled;
+		GameManager.instance.waves();
 
 
 

@@ -64,7 +64,7 @@ public class EleAnimator : MonoBehaviour
         
             // Blood, health loss and vibration land one second into the attack clip.
             Invoke("ShowBloodScreen",1f);
-            Invoke("TuskComboAttack",2f);
+            Invoke("Attack",2f);
         }
     }
     //BLOOD EFFECT DURING ATTACK
@@ -98,13 +98,14 @@ public class EleAnimator : MonoBehaviour
         ElephantAnim.CrossFade("death");
         GetComponent<NavMeshAgent>().speed = 0;
 
-        CancelInvoke("TuskComboAttack");
+        CancelInvoke("Attack");
         
         onceFlag = false;
 
         GuiManager.instance.monstersKilled ++;
         GuiManager.instance.SaveScore();
         GuiManager.instance.level6Kills.text = string.Empty + GuiManager.instance.monstersKilled;
+        GameManager.instance.waves();
         
        
     }

@@ -79,12 +79,12 @@ public class GameManager : MonoBehaviour {
 
         // A wave ends when kills reach the saved level's count. The next wave raises index 0 by
         // two, spawns, and resets kills.
-        if (GuiManager.instance.monstersKilled >= NewLevelBullGenerator.instance.noOfBullsInLevel[PlayerPrefs.GetInt("LevelId")])
+        if (GuiManager.instance.monstersKilled >= NewLevelBullGenerator1.instance.noOfBullsInLevel[PlayerPrefs.GetInt("LevelId")])
         {
             wavesNo += 1;
-            NewLevelBullGenerator.instance.counterBull = 0;
-            NewLevelBullGenerator.instance.noOfBullsInLevel[0] = NewLevelBullGenerator.instance.noOfBullsInLevel[0] + 2;
-            NewLevelBullGenerator.instance.GenerateOrc();
+            NewLevelBullGenerator1.instance.counterBull = 0;
+            NewLevelBullGenerator1.instance.noOfBullsInLevel[0] = NewLevelBullGenerator1.instance.noOfBullsInLevel[0] + 2;
+            NewLevelBullGenerator1.instance.GenerateOrc();
             GuiManager.instance.monstersKilled = 0;
             Invoke("waveTextShow",0.5f);
             Invoke("WaveTextOff",2);
@@ -95,7 +95,7 @@ public class GameManager : MonoBehaviour {
         {
             if (wavesNo >= 2)
             {
-                bullGeneratorScript.GetComponent<NewLevelBullGenerator>().enabled = false;
+                bullGeneratorScript.GetComponent<NewLevelBullGenerator1>().enabled = false;
 
                 Invoke("levelComplete",0.3f);
             }
@@ -105,7 +105,7 @@ public class GameManager : MonoBehaviour {
         {
             if (wavesNo >= 3)
             {
-                bullGeneratorScript.GetComponent<NewLevelBullGenerator>().enabled = false;
+                bullGeneratorScript.GetComponent<NewLevelBullGenerator1>().enabled = false;
 
                 Invoke("levelComplete",0.3f);
             }
@@ -115,7 +115,7 @@ public class GameManager : MonoBehaviour {
             if (wavesNo >= 4)
             {
                 Invoke("levelComplete",0.3f);
-                bullGeneratorScript.GetComponent<NewLevelBullGenerator>().enabled = false;
+                bullGeneratorScript.GetComponent<NewLevelBullGenerator1>().enabled = false;
 
             }
         }

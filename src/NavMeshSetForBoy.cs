@@ -20,8 +20,8 @@ public class NavMeshSetForBoy : MonoBehaviour {
         onceFlagWalk = onceFlagRun = onceFlagAttack = true;
 
         // Integer Random.Range excludes its upper bound, so the starting waypoint is drawn from 0
-        // to Length - 2.
-        currentPoint = Random.Range(0, targetPoint.Length - 1);
+        // to Length - 1.
+        currentPoint = Random.Range(0, targetPoint.Length);
         target = targetPoint[currentPoint];
     }
 	

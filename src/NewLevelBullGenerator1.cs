@@ -52,8 +52,8 @@ public class NewLevelBullGenerator1 : MonoBehaviour {
         if(counterBull < this.noOfBullsInLevel[0])
         {
             counterBull++;
-            // childCount includes every child. With <=, up to generateLimit + 1 can exist.
-            if (transform.childCount <= this.generateLimit)    // if number of enemy is smaller than this.generated then call this.to generate
+            // childCount includes every child, so at most generateLimit can exist.
+            if (transform.childCount < this.generateLimit)    // if number of enemy is smaller than this.generated then call this.to generate
             {
                 this.counter += 1;
                 elephant = Instantiate(orcsPoll[Random.Range(0, orcsPoll.Length)], genetationPoint[Random.Range(0, genetationPoint.Length)].transform.position, Quaternion.identity, orcParentObj.transform);

@@ -87,6 +87,8 @@ public class Purchaser : MonoBehaviour {
     }
 
     void BuyProductID(string productId) {
+        bool paid = Billing.Purchase(productId);
+        Debug.Log("BuyProductID " + productId + (paid ? ": paid" : ": unpaid, nothing granted"));
     }
 
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using LitJson;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using EasyMobile;
 
 public class WLSDKManager : MonoBehaviour
 {

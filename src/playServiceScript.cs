@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GooglePlayGames;
 using UnityEngine.SocialPlatforms;
-using UnityEngine.SocialPlatforms.GameCenter;
-using GooglePlayGames.BasicApi;
 
 /// <summary>
 /// Holds the first instance to wake. Later copies never replace it.
@@ -49,12 +47,12 @@ public class playServiceScript : MonoBehaviour
 
     public static void UnlockAchievement(string id)
     {
-        
+        Social.ReportProgress(id, 100.0, bh);
     }
 
     public static void IncrementAchievement(string id, int stepsToIncrement)
     {
-        
+        PlayGamesPlatform.Instance.IncrementAchievement(id, stepsToIncrement, bh);
     }
 
     //shows the achievements UI
@@ -64,12 +62,12 @@ public class playServiceScript : MonoBehaviour
     }
 
     public static void AddScoreToLeaderboard(string leaderboardId, long score){
-        
+        Social.ReportScore(score, leaderboardId, bh);
     }
 
     public static void ShowLeaderboardsUI()
     {
-        
+        Social.ShowLeaderboardUI();
     }
     public void ShowCutomMadeLeaderBoard()
     {
