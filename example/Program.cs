@@ -42,20 +42,23 @@ public static class Program
         PlayerPrefs.SetInt("LevelId", 0);
         SceneManager.LoadScene(Scenes.Hunting);
         Host.Run(1f);
-        Say("hunting level: shoot each elephant as it comes");
+        Say("hunting level: shoot each animal as it comes, wave after wave");
+        for (int frame = 0; frame < 600 && Time.timeScale > 0; frame++) ShootStanding();
+        Console.WriteLine("waves " + GameManager.instance.wavesNo + ", LevelComplete " + PlayerPrefs.GetInt("LevelComplete"));
+    }
+
+    /// <summary>Runs a frame, then kills, as the player's shots would, every enemy that stood before
+    /// it: only those have started.</summary>
+    public static void ShootStanding()
+    {
         Transform herd = NewLevelBullGenerator1.instance.transform;
-        for (int frame = 0; frame < 600 && Time.timeScale > 0; frame++)
+        var standing = new List<GameObject>();
+        for (int i = 0; i < herd.childCount; i++) standing.Add(herd.GetChild(i).gameObject);
+        Host.Step(0.1f);
+        foreach (GameObject enemy in standing)
         {
-            // Only enemies that were there before this frame have started.
-            var standing = new List<GameObject>();
-            for (int i = 0; i < herd.childCount; i++) standing.Add(herd.GetChild(i).gameObject);
-            Host.Step(0.1f);
-            foreach (GameObject enemy in standing)
-            {
-                if (enemy.GetComponent<EleAnimator>() is EleAnimator elephant && !elephant.isDead) enemy.GetComponent<Health_Manager>().ReduceHealth(100);
-                if (enemy.GetComponent<Croc_Animator>() is Croc_Animator croc && !croc.isDead) enemy.SendMessage("Death");
-            }
+            if (enemy.GetComponent<EleAnimator>() is EleAnimator elephant && !elephant.isDead) enemy.GetComponent<Health_Manager>().ReduceHealth(100);
+            if (enemy.GetComponent<Croc_Animator>() is Croc_Animator croc && !croc.isDead) enemy.SendMessage("Death");
         }
-        Console.WriteLine("LevelComplete " + PlayerPrefs.GetInt("LevelComplete"));
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
@@ -19,20 +18,6 @@ public class HuntingLevelTests : GameTest
     }
 
     static GameObject FirstEnemy() { return NewLevelBullGenerator1.instance.transform.GetChild(0).gameObject; }
-
-    /// <summary>Kills, as the player's shots would, every enemy that stood before this frame.</summary>
-    static void ShootStanding()
-    {
-        Transform herd = NewLevelBullGenerator1.instance.transform;
-        var standing = new List<GameObject>();
-        for (int i = 0; i < herd.childCount; i++) standing.Add(herd.GetChild(i).gameObject);
-        Host.Step(0.1f);
-        foreach (GameObject enemy in standing)
-        {
-            if (enemy.GetComponent<EleAnimator>() is EleAnimator elephant && !elephant.isDead) enemy.GetComponent<Health_Manager>().ReduceHealth(100);
-            if (enemy.GetComponent<Croc_Animator>() is Croc_Animator croc && !croc.isDead) enemy.SendMessage("Death");
-        }
-    }
 
     static bool PanelShown(int index) { return GuiManager.instance.uiPanels[index].activeSelf; }
 
@@ -60,14 +45,14 @@ public class HuntingLevelTests : GameTest
     public void EnoughKillsStartTheNextWaveAndTwoWavesCompleteLevelZero()
     {
         OpenHunting(0);
-        for (int i = 0; i < 200 && GameManager.instance.wavesNo == 0; i++) ShootStanding();
+        for (int i = 0; i < 200 && GameManager.instance.wavesNo == 0; i++) Program.ShootStanding();
         Assert.Equal(1, GameManager.instance.wavesNo);
         Assert.Equal(5, NewLevelBullGenerator1.instance.noOfBullsInLevel[0]);
         Host.Run(0.6f);
         Assert.Equal("第2波", Find("WaveText").GetComponent<Text>().text);
         Assert.False(PanelShown(11));
 
-        for (int i = 0; i < 300 && Time.timeScale > 0; i++) ShootStanding();
+        for (int i = 0; i < 300 && Time.timeScale > 0; i++) Program.ShootStanding();
         Assert.Equal(2, GameManager.instance.wavesNo);
         Assert.True(PanelShown(11));
         Assert.False(NewLevelBullGenerator1.instance.enabled);
