@@ -51,7 +51,7 @@ namespace UnityEngine
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         object value = f.GetValue(o);
-                        if (value is Object ref1 && map.TryGetValue(ref1, out Object mapped)) f.SetValue(o, mapped);
+                        if (value is Object reference && map.TryGetValue(reference, out Object mapped)) f.SetValue(o, mapped);
                         else if (value is Object[] array)
                         {
                             var copied = (Object[])array.Clone();
