@@ -34,7 +34,9 @@ public class CanvasControl : MonoBehaviour {
     public void PauseButtonFuntion()
     {
         // Shared by Escape and the pause button. timeScale 0 also freezes the countdown's
-        // InvokeRepeating and the attack WaitForSeconds.
+        // InvokeRepeating and the attack WaitForSeconds. Once the level is complete its panel keeps
+        // the game frozen, so pausing is ignored.
+        if (CompletePanel.activeSelf) { return; }
         Paused = !Paused;
         if (Paused)
         {

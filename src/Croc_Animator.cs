@@ -85,6 +85,7 @@ public class Croc_Animator : MonoBehaviour
 		CrocAnim.CrossFade("death");
 		GetComponent<UnityEngine.AI.NavMeshAgent>().speed=0;
 		CancelInvoke("Attack");
+		CancelInvoke("ShowBloodScreen");
 		onceFlag=false;
 		GuiManager.instance.monstersKilled++;
 		GuiManager.instance.SaveScore();

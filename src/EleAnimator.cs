@@ -99,6 +99,7 @@ public class EleAnimator : MonoBehaviour
         GetComponent<NavMeshAgent>().speed = 0;
 
         CancelInvoke("Attack");
+        CancelInvoke("ShowBloodScreen");
         
         onceFlag = false;
 

@@ -49,7 +49,7 @@ public class GateHealth : MonoBehaviour {
 				}
 
 
-			} else {
+			} else if (!isGameOver) {
 				GuiManager.instance.SetUiPanels(10);
 
 				isGameOver = true;

@@ -65,8 +65,8 @@ public class TimeRewardTest : MonoBehaviour
         TimeSpan difference = currentDate.Subtract(oldDate);
         print("Difference: " + difference);
 
-        // Fractional days since sysString. It is computed only here, so grants made later in this
-        // session do not refresh it.
+        // Fractional days since sysString. unlockReward computes it again, since each grant stamps
+        // sysString.
         result = currentDate.Subtract(oldDate).TotalDays;
         // unlockReward runs once here and again on each pass of rewardPanelFunc's loop.
         unlockReward();
@@ -82,9 +82,8 @@ public class TimeRewardTest : MonoBehaviour
     public void rewardPanelFunc()
     {
         Debug.Log("ssss");
-        // The bound re-reads totalRewardGet each pass, and unlockReward can raise it, so several
-        // tiers can be granted in one session. Take result 6 at tier 0: Start and this loop
-        // together grant 600, 520 and 450, then stop at tier 3, which needs 7 days.
+        // The bound re-reads totalRewardGet each pass. unlockReward can raise it, but a grant
+        // restarts the wait, so one wait grants one tier: 6 days at tier 0 grant 600 only.
         for (int i = 0; i < PlayerPrefs.GetInt("totalRewardGet"); i++)
         {
             rewardIcon[i].SetActive(false);
@@ -97,6 +96,7 @@ public class TimeRewardTest : MonoBehaviour
         // Tier ladder on totalRewardGet: tiers 0 to 7 need 1, 3, 5, 7, 9, 10, 15 and 18 days and
         // pay 600 down to 200. At 8 nothing more is granted. Each grant stamps sysString with the
         // current time. MoneyCurrent defaults to 0 here when unset.
+        result = DateTime.Now.Subtract(DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString")))).TotalDays;
         if (PlayerPrefs.GetInt("totalRewardGet") == 7)
         {
             if (result >= 18)
@@ -196,8 +196,8 @@ public class TimeRewardTest : MonoBehaviour
         }
     }
     /// <summary>
-    /// Num is the slot pressed. Slot 0 pays without a cooldown check, while slots 1 to 7 show a
-    /// toast instead until RewardTimeSpee reports a day has passed. A paid claim hides a slot,
+    /// Num is the slot pressed. Each slot, 0 included, shows a toast instead until RewardTimeSpee
+    /// reports a day has passed since the last claim. A paid claim hides a slot,
     /// enables an again-button, advances RewardCion, shows the next slot and stamps GameDateTime.
     /// </summary>
     public void DailyReWard(int Num)
@@ -206,6 +206,11 @@ public class TimeRewardTest : MonoBehaviour
         switch (DailyOrNot)
         {
             case 0:
+                if (RewardTimeSpee())
+                {
+                    GameTools.AndroidToastReward();
+                    break;
+                }
                 // A stored 7 wraps to 0 so that DailyNum + 1 still indexes a slot.
                 DailyNum = PlayerPrefs.GetInt("RewardCion", 0);
                 if (DailyNum == 7)

@@ -26,12 +26,12 @@ public class UIScript : MonoBehaviour {
 
     public void Increment()
     {
-        playServiceScript.IncrementAchievement(GPGSIds.leaderboard_maximum_kill, 5);
+        playServiceScript.IncrementAchievement(GPGSIds.achievement_10_bull_killed, 5);
     }
 
     public void Unlock()
     {
-        playServiceScript.UnlockAchievement(GPGSIds.leaderboard_maximum_kill);
+        playServiceScript.UnlockAchievement(GPGSIds.achievement_10_bull_killed);
     }
 
     public void ShowAchievements()

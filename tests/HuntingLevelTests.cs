@@ -98,6 +98,8 @@ public class HuntingLevelTests : GameTest
         Assert.Contains(GuiManager.instance.scarImages, scar => scar.activeSelf);
         Host.Run(2f, 0.05f);
         Assert.Equal(98, PlayerHealth.instance.playerHealth);
+        // Killed between the next attack and its blood screen, it does no more harm.
+        Host.Run(1f, 0.05f);
         elephant.GetComponent<Health_Manager>().ReduceHealth(100);
         Host.Run(5f);
         Assert.Equal(98, PlayerHealth.instance.playerHealth);
@@ -165,10 +167,16 @@ public class HuntingLevelTests : GameTest
         Assert.True(health.isGameOver && PanelShown(10));
         Assert.False(health.gateObj.GetComponent<BoxCollider>().isTrigger || health.gateObj.isKinematic);
         Assert.True(health.gateObj.useGravity);
-        Host.Run(3.1f);
+        // An enemy still inside a second later starts no second game over.
+        Host.Run(1f);
+        gate.SendMessage("OnTriggerStay", enemy);
+        Host.Run(2.1f);
         Assert.True(health.explosionParticles[0].activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Host.Run(4f);
         Assert.Equal(0f, Time.timeScale);
+        Time.timeScale = 1;
+        Host.Run(1f);
+        Assert.Equal(1f, Time.timeScale);
     }
 }

@@ -86,16 +86,16 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void RewardLadderGrantsEveryTierThatTheDaysSinceTheStampReach()
+    public void RewardLadderGrantsOneTierForEachWait()
     {
         PlayerPrefs.SetInt("oneTimeTime", 1);
         PlayerPrefs.SetString("sysString", DateTime.Now.AddDays(-6).ToBinary().ToString());
         Open(Scenes.Menu);
-        // Tiers 0, 1 and 2 need 1, 3 and 5 days; tier 3 needs 7.
-        Assert.Equal(600 + 520 + 450, PlayerPrefs.GetInt("MoneyCurrent"));
-        Assert.Equal(3, PlayerPrefs.GetInt("totalRewardGet"));
-        Assert.Equal("1570", Find("TotalCash").GetComponent<Text>().text);
-        Assert.False(Find("RewardIcon2").activeSelf);
+        // Six days reach tiers 0, 1 and 2, but the grant of tier 0 restarts the wait.
+        Assert.Equal(600, PlayerPrefs.GetInt("MoneyCurrent"));
+        Assert.Equal(1, PlayerPrefs.GetInt("totalRewardGet"));
+        Assert.Equal("600", Find("TotalCash").GetComponent<Text>().text);
+        Assert.False(Find("RewardIcon0").activeSelf);
     }
 
     [Fact]
@@ -177,10 +177,12 @@ public class MenuTests : GameTest
         Assert.Equal("0", Find("Points").GetComponent<Text>().text);
 
         ui.Increment();
+        ui.Unlock();
         ui.ShowLeaderboards();
         ui.ShowAchievements();
         ui.TempIntersitialAds();
-        Assert.True(Logged("PlayGames.IncrementAchievement YOUR_LEADERBOARD_MAXIMUM_KILL_ID 5"));
+        Assert.True(Logged("PlayGames.IncrementAchievement YOUR_ACHIEVEMENT_10_BULL_KILLED_ID 5"));
+        Assert.True(Logged("Social.ReportProgress YOUR_ACHIEVEMENT_10_BULL_KILLED_ID 100"));
         Assert.True(Logged("Social.ShowLeaderboardUI") && Logged("Social.ShowAchievementsUI") && Logged("AdsManager.ShowInterstitial"));
     }
 
