@@ -36,7 +36,6 @@ public class CarHealth : MonoBehaviour {
 
     private void OnCollisionEnter(Collision other)
     {
-        ContactPoint[] contacts = other.contacts;
         // Pushes this body away from the Head only while hit is true, during the 1.5 s after an
         // attack.
         if (other.collider.tag == "Head" && AnimController.instance.hit)
@@ -52,10 +51,6 @@ public class CarHealth : MonoBehaviour {
         // People die on any Head contact, regardless of health.
         if(other.collider.tag == "Head" && tag=="People")
         {
-            float explosionPower = 20;
-
-            Vector3 dir = this.transform.position - other.transform.position;
-            dir.Normalize();
             Death2();
         }
     }

@@ -36,10 +36,10 @@ public class GameManager : MonoBehaviour {
 		// must index both playerSpawnPoint and levelTime.
 		if (SceneManager.GetActiveScene().buildIndex == 4) {
             testLevelId = 2;
-            player.transform.position = new Vector3 (playerSpawnPoint [testLevelId].transform.position.x, playerSpawnPoint [testLevelId].transform.position.y, playerSpawnPoint [testLevelId].transform.position.z);
+            player.transform.position = playerSpawnPoint [testLevelId].transform.position;
 			TotalTime = levelTime [testLevelId];
 		} else {
-			player.transform.position = new Vector3 (playerSpawnPoint [PlayerPrefs.GetInt ("LevelId")].transform.position.x, playerSpawnPoint [PlayerPrefs.GetInt ("LevelId")].transform.position.y, playerSpawnPoint [PlayerPrefs.GetInt ("LevelId")].transform.position.z);
+			player.transform.position = playerSpawnPoint [PlayerPrefs.GetInt ("LevelId")].transform.position;
 			TotalTime = levelTime [PlayerPrefs.GetInt ("LevelId")];
 		}
         once = false;

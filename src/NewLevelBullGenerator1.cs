@@ -58,7 +58,7 @@ public class NewLevelBullGenerator1 : MonoBehaviour {
                 this.counter += 1;
                 elephant = Instantiate(orcsPoll[Random.Range(0, orcsPoll.Length)], genetationPoint[Random.Range(0, genetationPoint.Length)].transform.position, Quaternion.identity, orcParentObj.transform);
                 ElephantOrignalScale = orcParentObj.transform.localScale;
-                elephant.transform.localScale = new Vector3(ElephantOrignalScale.x, ElephantOrignalScale.y, ElephantOrignalScale.z);
+                elephant.transform.localScale = ElephantOrignalScale;
                 // Clamped to 2 to 6 s. On every tenth spawn, if it is at least 5 s, it drops by
                 // 2.5 s, so 6 becomes 3.5 and then stays.
                 regenerationTime = Mathf.Clamp(regenerationTime, 2.0f, 6.0f);

@@ -202,8 +202,7 @@ public class TimeRewardTest : MonoBehaviour
     /// </summary>
     public void DailyReWard(int Num)
     {
-        int DailyOrNot = Num;
-        switch (DailyOrNot)
+        switch (Num)
         {
             case 0:
                 if (RewardTimeSpee())
