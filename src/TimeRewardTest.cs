@@ -36,7 +36,7 @@ public class TimeRewardTest : MonoBehaviour
     void Awake()
     {
         instance = this;
-        RewardTimeGet = RewardTimeSpee();
+        RewardTimeGet = RewardOnCooldown();
         // RewardCion holds the index of the slot to claim next. When it is not 0, slot 0 is hidden
         // and that slot shown, so rewardIcon needs at least 8 entries.
         int num = PlayerPrefs.GetInt("RewardCion", 0);
@@ -196,7 +196,7 @@ public class TimeRewardTest : MonoBehaviour
         }
     }
     /// <summary>
-    /// Num is the slot pressed. Each slot, 0 included, shows a toast instead until RewardTimeSpee
+    /// Num is the slot pressed. Each slot, 0 included, shows a toast instead until RewardOnCooldown
     /// reports a day has passed since the last claim. A paid claim hides a slot,
     /// enables an again-button, advances RewardCion, shows the next slot and stamps GameDateTime.
     /// </summary>
@@ -205,7 +205,7 @@ public class TimeRewardTest : MonoBehaviour
         switch (Num)
         {
             case 0:
-                if (RewardTimeSpee())
+                if (RewardOnCooldown())
                 {
                     GameTools.AndroidToastReward();
                     break;
@@ -231,7 +231,7 @@ public class TimeRewardTest : MonoBehaviour
                 GameLoadTime();
                 break;
             case 1:
-                if (RewardTimeSpee())
+                if (RewardOnCooldown())
                 {
                     GameTools.AndroidToastReward();
                 }
@@ -254,7 +254,7 @@ public class TimeRewardTest : MonoBehaviour
                 }
                 break;
             case 2:
-                if (RewardTimeSpee())
+                if (RewardOnCooldown())
                 {
                     GameTools.AndroidToastReward();
                 }
@@ -278,7 +278,7 @@ public class TimeRewardTest : MonoBehaviour
                 }
                 break;
             case 3:
-                if (RewardTimeSpee())
+                if (RewardOnCooldown())
                 {
                     GameTools.AndroidToastReward();
                 }
@@ -299,7 +299,7 @@ public class TimeRewardTest : MonoBehaviour
                 }
                 break;
             case 4:
-                if (RewardTimeSpee())
+                if (RewardOnCooldown())
                 {
                     GameTools.AndroidToastReward();
                 }
@@ -320,7 +320,7 @@ public class TimeRewardTest : MonoBehaviour
                 }
                 break;
             case 5:
-                if (RewardTimeSpee())
+                if (RewardOnCooldown())
                 {
                     GameTools.AndroidToastReward();
                 }
@@ -341,7 +341,7 @@ public class TimeRewardTest : MonoBehaviour
                 }
                 break;
             case 6:
-                if (RewardTimeSpee())
+                if (RewardOnCooldown())
                 {
                     GameTools.AndroidToastReward();
                 }
@@ -362,7 +362,7 @@ public class TimeRewardTest : MonoBehaviour
                 }
                 break;
             case 7:
-                if (RewardTimeSpee())
+                if (RewardOnCooldown())
                 {
                     GameTools.AndroidToastReward();
                 }
@@ -387,7 +387,7 @@ public class TimeRewardTest : MonoBehaviour
     public void GameLoadTime()
     {
         long sysTime = GameTools.timeInMillis();
-        // Stored as decimal text. RewardTimeSpee reads it back with long.Parse.
+        // Stored as decimal text. RewardOnCooldown reads it back with long.Parse.
         PlayerPrefs.SetString("GameDateTime", sysTime + "");
     }
 
@@ -396,7 +396,7 @@ public class TimeRewardTest : MonoBehaviour
     /// more as elapsed. With nothing stored, the default "0" makes the difference the full current
     /// timestamp.
     /// </summary>
-    public bool RewardTimeSpee()
+    public bool RewardOnCooldown()
     {
         long difference = 0;
         long sysTime = long.Parse(PlayerPrefs.GetString("GameDateTime", "0"));
@@ -426,7 +426,7 @@ public class TimeRewardTest : MonoBehaviour
     /// </summary>
     public void DailyRewardFunction(int Num)
     {
-        if (RewardTimeSpee())
+        if (RewardOnCooldown())
         {
             GameTools.AndroidToastReward();
         }

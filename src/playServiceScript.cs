@@ -42,17 +42,17 @@ public class playServiceScript : MonoBehaviour
             }
         });
     }
-    static System.Action<bool> bh;
+    static System.Action<bool> reportCallback;
 
 
     public static void UnlockAchievement(string id)
     {
-        Social.ReportProgress(id, 100.0, bh);
+        Social.ReportProgress(id, 100.0, reportCallback);
     }
 
     public static void IncrementAchievement(string id, int stepsToIncrement)
     {
-        PlayGamesPlatform.Instance.IncrementAchievement(id, stepsToIncrement, bh);
+        PlayGamesPlatform.Instance.IncrementAchievement(id, stepsToIncrement, reportCallback);
     }
 
     //shows the achievements UI
@@ -62,7 +62,7 @@ public class playServiceScript : MonoBehaviour
     }
 
     public static void AddScoreToLeaderboard(string leaderboardId, long score){
-        Social.ReportScore(score, leaderboardId, bh);
+        Social.ReportScore(score, leaderboardId, reportCallback);
     }
 
     public static void ShowLeaderboardsUI()
