@@ -50,7 +50,7 @@ public class GateHealth : MonoBehaviour {
 
 
 			} else if (!isGameOver) {
-				GuiManager.instance.SetUiPanels(10);
+				GuiManager.instance.SetUiPanels(GuiManager.GameOverPanel);
 
 				isGameOver = true;
 				GuiManager.instance.SaveScore();

@@ -8,7 +8,7 @@ public class GuiManager : MonoBehaviour
 {
     public static GuiManager instance;
 
-    const int GameOverPanel = 10;
+    public const int GameOverPanel = 10;
     const int LevelCompletePanel = 11;
 
     public GameObject[] uiPanels;
