@@ -8,15 +8,15 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class NewLevelBullGenerator1 : MonoBehaviour {
 
-    static NewLevelBullGenerator1 Instance;       // Use for Singlton
+    static NewLevelBullGenerator1 Instance;       // Use for Singleton
     public GameObject[] orcsPoll;        // use for store enemy 
-    public Transform[] genetationPoint;            // use for get Generation pointr
-    public float regenerationTime;    // use fot For regeneration time
-    public GameObject orcParentObj;  // use for Generationpoint
+    public Transform[] genetationPoint;            // use for generation points
+    public float regenerationTime;    // use for regeneration time
+    public GameObject orcParentObj;  // use for parent of generated units
     public GameObject[] orcTargetPoints;     // use for random targetpoint
     public int counter;
     public int breakPoint;           // use for Break point
-    public int generateLimit;       // use for limit spown or genrated Unit
+    public int generateLimit;       // use for limit of spawned units
     public int counterSizeinc;       // use for increment the size
     Vector3 ElephantOrignalScale;
     GameObject elephant;
@@ -53,7 +53,7 @@ public class NewLevelBullGenerator1 : MonoBehaviour {
         {
             counterBull++;
             // childCount includes every child, so at most generateLimit can exist.
-            if (transform.childCount < this.generateLimit)    // if number of enemy is smaller than this.generated then call this.to generate
+            if (transform.childCount < this.generateLimit)    // if number of enemy is smaller than generateLimit then generate one
             {
                 this.counter += 1;
                 elephant = Instantiate(orcsPoll[Random.Range(0, orcsPoll.Length)], genetationPoint[Random.Range(0, genetationPoint.Length)].transform.position, Quaternion.identity, orcParentObj.transform);
