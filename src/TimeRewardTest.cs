@@ -196,9 +196,10 @@ public class TimeRewardTest : MonoBehaviour
         }
     }
     /// <summary>
-    /// Num is the slot pressed. Each slot, 0 included, shows a toast instead until RewardOnCooldown
-    /// reports a day has passed since the last claim. A paid claim hides a slot,
-    /// enables an again-button, advances RewardCion, shows the next slot and stamps GameDateTime.
+    /// Num is the slot pressed. Each slot, 0 included, shows a toast instead while
+    /// RewardOnCooldown is true, until a day has passed since the last claim. A paid claim hides a
+    /// slot, enables an again-button, advances RewardCion, shows the next slot and stamps
+    /// GameDateTime.
     /// </summary>
     public void DailyReWard(int Num)
     {
